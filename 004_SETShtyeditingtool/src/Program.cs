@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace SET_Shty_editing_tool_
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Visual styles and text rendering must be set before the first form is created.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Runs the message loop until Form1 closes.
+            Application.Run(new Form1());
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SET_Shty_editing_tool_;
+using Xunit;
+
+namespace MapTools.Tests
+{
+    public class ShtyEditingToolTests : IDisposable
+    {
+        readonly string dir = Ui.TempDir();
+        readonly Form1 form = new Form1();
+
+        public ShtyEditingToolTests()
+        {
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        void Type(string x, string y, string height = "")
+        {
+            Ui.Find<TextBox>(form, "t_x").Text = x;
+            Ui.Find<TextBox>(form, "t_y").Text = y;
+            Ui.Find<TextBox>(form, "t_baseheight").Text = height;
+        }
+
+        string Sht(params byte[] bytes)
+        {
+            string path = Path.Combine(dir, Path.GetRandomFileName() + ".sht");
+            File.WriteAllBytes(path, bytes);
+            return path;
+        }
+
+        [Fact]
+        public void NewThenSave_WritesTheBaseHeightInCentimetresBigEndian()
+        {
+            Type("3", "2", "12.5");
+            Assert.Equal(new[] { "Process Compleete" }, Ui.Press(form, "newmap", 1));
+            string sht = Path.Combine(dir, "new.sht");
+            Assert.Equal(new[] { "Process Complete" }, Ui.Press(form, "savesht", 1, sht));
+            Assert.Equal(Enumerable.Repeat(new byte[] { 0x04, 0xE2 }, 6).SelectMany(b => b), File.ReadAllBytes(sht));
+        }
+
+        [Fact]
+        public void Open_FillsJarrayAndTheMapSize()
+        {
+            Type("3", "2");
+            string sht = Sht(4, 0xE2, 4, 0xE2, 4, 0xE2, 4, 0xE2, 4, 0xE2, 4, 0xE2);
+            Assert.Equal(new[] { "Process Complete" }, Ui.Press(form, "opensht", 1, sht));
+            Assert.Equal(3, Form1.MapX);
+            Assert.Equal(2, Form1.MapY);
+            Assert.All(Form1.Jarray.SelectMany(row => row), v => Assert.Equal(1250, v));
+            Assert.Equal(2, Form1.Jarray.Length);
+
+            // A file of two full passes keeps the second.
+            Type("2", "1");
+            Ui.Press(form, "opensht", 1, Sht(0, 1, 0, 2, 0, 3, 0, 4));
+            Assert.Equal(new ushort[] { 3, 4 }, Form1.Jarray[0]);
+        }
+
+        [Fact]
+        public void ShortFileOrNegativeHeight_IsDroppedSilently()
+        {
+            Form1.MapX = 9;
+            Type("2", "2");
+            Assert.Empty(Ui.Press(form, "opensht", 0, Sht(0, 1, 0, 2, 0)));
+            Type("2", "2", "-1");
+            Assert.Empty(Ui.Press(form, "newmap", 0));
+            Assert.Equal(9, Form1.MapX);
+        }
+
+        [Fact]
+        public void HeightAbove65535_KeepsTheOldGridAndSaveReportsTheError()
+        {
+            Form1.Jarray = new[] { new ushort[] { 7 } };
+            Type("3", "2", "700");
+            Assert.Equal(new[] { "Process Compleete" }, Ui.Press(form, "newmap", 1));
+            Assert.Equal(3, Form1.MapX);
+            Assert.Equal(new ushort[] { 7 }, Form1.Jarray[0]);
+            var boxes = Ui.Press(form, "savesht", 1, Path.Combine(dir, "bad.sht"));
+            Assert.StartsWith(new IndexOutOfRangeException().Message, boxes[0]);
+        }
+    }
+}
