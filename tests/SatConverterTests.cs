@@ -31,7 +31,7 @@ namespace MapTools.Tests
         }
 
         [Fact]
-        public void Start_ConvertsEachChosenFileAndRefusesANameWithoutNumbers()
+        public void Start_ConvertsEachChosenFileBothWaysAndRefusesANameWithoutNumbers()
         {
             Sat("world_3_2_0.sat", 0, 0, 1, 0, 2, 0, 64, 0, 1, 128, 3, 0);
             Sat("earth_5_1_0.sat", 255, 0, 10, 70, 99);
@@ -41,7 +41,7 @@ namespace MapTools.Tests
 
             Assert.Equal(new[] { "Not converted, the name needs world_W_H_L.sat: world_a_2_0.sat", "Conversion done." }, boxes);
             Assert.Equal(new byte[] { 255, 0, 10, 60, 0, 10 }, File.ReadAllBytes(Path.Combine(dir, "world_OLD_3_2_0.sat")));
-            Assert.Equal(10, new FileInfo(Path.Combine(dir, "earth_NEW_5_1_0.sat")).Length);
+            Assert.Equal(new byte[] { 0, 128, 1, 0, 2, 0, 128, 0, 0, 128 }, File.ReadAllBytes(Path.Combine(dir, "earth_NEW_5_1_0.sat")));
             Assert.True(File.Exists("config.cfg"));
         }
 
@@ -80,22 +80,6 @@ namespace MapTools.Tests
             Assert.Equal(new[] { @"dir\world_name_4_2_0.sat", "world_name_4_2_0.sat", "world_name", "4", "2", "0", "3", "true" },
                 do_Function.sat_Input(@"dir\world_name_4_2_0.sat", 3));
             Assert.Equal("false", do_Function.sat_Input(@"dir\world_a_2_0.sat", 0)[7]);
-        }
-
-        [Fact]
-        public void ConvertSat_TwoBytesACellToOldPalette()
-        {
-            string sat = Sat("world_3_2_0.sat", 0, 0, 1, 0, 2, 0, 64, 0, 1, 128, 3, 0);
-            Assert.True(do_Function.Convert_SAT(sat, "world", 3, 2, "0"));
-            Assert.Equal(new byte[] { 255, 0, 10, 60, 0, 10 }, File.ReadAllBytes(Path.Combine(dir, "world_OLD_3_2_0.sat")));
-        }
-
-        [Fact]
-        public void ConvertSat_OneByteACellToNewAttributes()
-        {
-            string sat = Sat("world_5_1_0.sat", 255, 0, 10, 70, 99);
-            Assert.True(do_Function.Convert_SAT(sat, "world", 5, 1, "0"));
-            Assert.Equal(new byte[] { 0, 128, 1, 0, 2, 0, 128, 0, 0, 128 }, File.ReadAllBytes(Path.Combine(dir, "world_NEW_5_1_0.sat")));
         }
 
         [Fact]
