@@ -9,6 +9,9 @@ namespace MapTools.Tests
 {
     public class ShtyEditingToolTests : IDisposable
     {
+        // 3 by 2 cells of 1250 (12.5 m), big-endian.
+        static readonly byte[] Sht1250 = Enumerable.Repeat(new byte[] { 0x04, 0xE2 }, 6).SelectMany(b => b).ToArray();
+
         readonly string dir = Ui.TempDir();
         readonly Form1 form = new Form1();
 
@@ -43,15 +46,14 @@ namespace MapTools.Tests
             Assert.Equal(new[] { "Process Compleete" }, Ui.Press(form, "newmap", 1));
             string sht = Path.Combine(dir, "new.sht");
             Assert.Equal(new[] { "Process Complete" }, Ui.Press(form, "savesht", 1, sht));
-            Assert.Equal(Enumerable.Repeat(new byte[] { 0x04, 0xE2 }, 6).SelectMany(b => b), File.ReadAllBytes(sht));
+            Assert.Equal(Sht1250, File.ReadAllBytes(sht));
         }
 
         [Fact]
         public void Open_FillsJarrayAndTheMapSize()
         {
             Type("3", "2");
-            string sht = Sht(4, 0xE2, 4, 0xE2, 4, 0xE2, 4, 0xE2, 4, 0xE2, 4, 0xE2);
-            Assert.Equal(new[] { "Process Complete" }, Ui.Press(form, "opensht", 1, sht));
+            Assert.Equal(new[] { "Process Complete" }, Ui.Press(form, "opensht", 1, Sht(Sht1250)));
             Assert.Equal(3, Form1.MapX);
             Assert.Equal(2, Form1.MapY);
             Assert.All(Form1.Jarray.SelectMany(row => row), v => Assert.Equal(1250, v));
