@@ -56,6 +56,10 @@ namespace MapTools.Tests
             Assert.Equal("[ATTRIBUTES]", lines[0]);
             Assert.Equal("[COLORS]", lines[18]);
 
+            // The first run holds the values as a later run parses them.
+            Assert.Equal("Walkable", ConfigData.attr1_name);
+            Assert.Equal("Color [A=255, R=0, G=0, B=0]", ConfigData.attr16_color);
+
             Assert.True(do_Function.Configuration());
             Assert.Equal("Walkable", ConfigData.attr1_name);
             Assert.Equal("Unwalkable", ConfigData.attr16_name);

@@ -86,6 +86,48 @@ namespace MapTools.Tests
         }
 
         [Fact]
+        public void Process_RefusesASizeThatIsNotANumber_AndReportsAShortFile()
+        {
+            string sat = Path.Combine(Ui.TempDir(), "map_4_2.sat");
+            File.WriteAllBytes(sat, new byte[] { 255, 0, 10 });
+            using (Form1 form = Open(sat))
+            {
+                Ui.Find<TextBox>(form, "t_width").Text = "four";
+                Assert.Equal(new[] { "Width and height must be numbers." }, Ui.Press(form, "process", 1));
+
+                Ui.Find<TextBox>(form, "t_width").Text = "4";
+                Assert.StartsWith("Reading the sat file failed: ", Ui.Press(form, "process", 1)[0]);
+            }
+        }
+
+        [Fact]
+        public void WhileAWorkerRuns_TheOtherButtonsWait()
+        {
+            string sat = Path.Combine(Ui.TempDir(), "map_4_2.sat");
+            File.WriteAllBytes(sat, SatBytes);
+            using (Form1 form = Open(sat))
+            {
+                var picture = Ui.Find<PictureBox>(form, "PicBox");
+                var process = Ui.Find<Button>(form, "process");
+                // Nothing to save before the first image.
+                Assert.False(Ui.Find<Button>(form, "writebitmap").Enabled);
+                process.PerformClick();
+                Ui.Until(() => picture.Image != null);
+
+                picture.Image = null;
+                Assert.Empty(Ui.Answer(() =>
+                {
+                    process.PerformClick();
+                    foreach (string button in new[] { "process", "writebitmap", "writesat", "openbitmap" })
+                    {
+                        Ui.Find<Button>(form, button).PerformClick();
+                    }
+                }, 0));
+                Ui.Until(() => picture.Image != null);
+            }
+        }
+
+        [Fact]
         public void OpenBitmap_ThenWriteSatAndWriteBitmap()
         {
             string dir = Ui.TempDir();

@@ -58,34 +58,25 @@ namespace MapTools.Tests
             Assert.Equal(2, Form1.MapY);
             Assert.All(Form1.Jarray.SelectMany(row => row), v => Assert.Equal(1250, v));
             Assert.Equal(2, Form1.Jarray.Length);
-
-            // A file of two full passes keeps the second.
-            Type("2", "1");
-            Ui.Press(form, "opensht", 1, Sht(0, 1, 0, 2, 0, 3, 0, 4));
-            Assert.Equal(new ushort[] { 3, 4 }, Form1.Jarray[0]);
         }
 
         [Fact]
-        public void ShortFileOrNegativeHeight_IsDroppedSilently()
-        {
-            Form1.MapX = 9;
-            Type("2", "2");
-            Assert.Empty(Ui.Press(form, "opensht", 0, Sht(0, 1, 0, 2, 0)));
-            Type("2", "2", "-1");
-            Assert.Empty(Ui.Press(form, "newmap", 0));
-            Assert.Equal(9, Form1.MapX);
-        }
-
-        [Fact]
-        public void HeightAbove65535_KeepsTheOldGridAndSaveReportsTheError()
+        public void WrongSizeFileOrBadInput_IsRefusedAndKeepsTheMap()
         {
             Form1.Jarray = new[] { new ushort[] { 7 } };
+            Form1.MapX = 1;
+            Type("2", "2");
+            Assert.Equal(new[] { "The file does not hold 2 by 2 heights." }, Ui.Press(form, "opensht", 1, Sht(0, 1, 0, 2, 0)));
+            Type("1", "1");
+            Assert.Single(Ui.Press(form, "opensht", 1, Sht(0, 1, 0, 2)));
+            Type("-3", "2", "1");
+            Assert.Single(Ui.Press(form, "newmap", 1));
             Type("3", "2", "700");
-            Assert.Equal(new[] { "Process Compleete" }, Ui.Press(form, "newmap", 1));
-            Assert.Equal(3, Form1.MapX);
+            Assert.Equal(new[] { "The base height can be at most 655.35 m." }, Ui.Press(form, "newmap", 1));
+            Type("", "2", "1");
+            Assert.Equal(new[] { "X and Y must be numbers." }, Ui.Press(form, "newmap", 1));
+            Assert.Equal(1, Form1.MapX);
             Assert.Equal(new ushort[] { 7 }, Form1.Jarray[0]);
-            var boxes = Ui.Press(form, "savesht", 1, Path.Combine(dir, "bad.sht"));
-            Assert.StartsWith(new IndexOutOfRangeException().Message, boxes[0]);
         }
     }
 }

@@ -30,7 +30,8 @@ namespace MapTools.Tests
         }
 
         // Runs act, typing paths in turn into the file-name box of each file dialog, and waits
-        // until boxes message boxes have been closed; gives back their texts.
+        // until boxes message boxes have been closed; gives back their texts. A file dialog
+        // with no path left is cancelled, and its title given back.
         public static List<string> Answer(Action act, int boxes, params string[] paths)
         {
             var texts = new List<string>();
@@ -50,6 +51,11 @@ namespace MapTools.Tests
                 {
                     name.Text = queue.Dequeue();
                     All(top).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                }
+                else if (name != null)
+                {
+                    texts.Add(top.Text);
+                    All(top).OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
                 }
             };
             timer.Start();

@@ -128,6 +128,7 @@ namespace SatShtConverter
             // 
             // writebitmap
             // 
+            this.writebitmap.Enabled = false;
             this.writebitmap.Location = new System.Drawing.Point(475, 567);
             this.writebitmap.Name = "writebitmap";
             this.writebitmap.Size = new System.Drawing.Size(87, 23);

@@ -96,6 +96,8 @@ namespace SatShtConverter
                 BinaryReader Brdr = new BinaryReader(File.Open(Satfile, FileMode.Open));
                 // Read the whole file at once.
                 var filebytes = Brdr.ReadBytes((int) Brdr.BaseStream.Length);
+                // All bytes are in memory. close read stream, even if the drawing below fails.
+                Brdr.Close();
                 // Two loops to draw each pixel. hence the total pixel counter.
                 for (int h = 0; h <= H - 1; h++)
                 {
@@ -128,8 +130,6 @@ namespace SatShtConverter
                         tcounter++;
                     }
                 }
-                // We're done. close read stream.
-                Brdr.Close();
             }
         }
 
@@ -138,9 +138,18 @@ namespace SatShtConverter
         // read on.
         private void process_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on text that is not a number, before the worker starts.
-            W = Convert.ToInt32(t_width.Text);
-            H = Convert.ToInt32(t_height.Text);
+            // Nothing starts while a worker still uses the image.
+            if (bworker.IsBusy || bworker2.IsBusy)
+                return;
+            // Text that is not a number is refused before the worker starts, and W and H stay.
+            int width, height;
+            if (!int.TryParse(t_width.Text, out width) || !int.TryParse(t_height.Text, out height))
+            {
+                MessageBox.Show("Width and height must be numbers.");
+                return;
+            }
+            W = width;
+            H = height;
             // We start the bworker.
             bworker.RunWorkerAsync();
         }
@@ -155,8 +164,12 @@ namespace SatShtConverter
         // and finally show the result. you can save it as a .bmp file.
         private void bworker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            // Shown only after all pixels are set, so the UI never paints a half-written bitmap.
+            // Shown only after the worker stops, so the UI never paints a bitmap being written.
+            // A read that failed shows what was drawn, and why it stopped.
+            if (e.Error != null)
+                MessageBox.Show("Reading the sat file failed: " + e.Error.Message);
             PicBox.Image = test;
+            writebitmap.Enabled = test != null;
         }
         /// <summary>
         /// Shared by the UI and the workers. They are set before each RunWorkerAsync and read
@@ -167,10 +180,13 @@ namespace SatShtConverter
 
         private void openbitmap_Click(object sender, EventArgs e)
         {
+            if (bworker.IsBusy || bworker2.IsBusy)
+                return;
             if (bmpfd.ShowDialog() == DialogResult.OK)
             {
-                // open a bitmap
-                test = new Bitmap(bmpfd.FileName);
+                // open a bitmap, as a copy so the file is not kept open
+                using (Bitmap opened = new Bitmap(bmpfd.FileName))
+                    test = new Bitmap(opened);
                 // disable the bworker button
                 process.Enabled = false;
                 t_width.Text = test.Width.ToString();
@@ -179,18 +195,22 @@ namespace SatShtConverter
                 W = test.Width;
                 H = test.Height;
                 PicBox.Image = test;
+                writebitmap.Enabled = true;
             }
         }
 
         private void writesat_Click(object sender, EventArgs e)
         {
+            if (bworker.IsBusy || bworker2.IsBusy)
+                return;
             // basic file destination dialog
             if (Satsfd.ShowDialog() == DialogResult.OK)
             {
                 // set where to write and start the second background worker.
                 Satfile = Satsfd.FileName;
                 // Satfile now points at the output, so a later Process reads the file just
-                // written.
+                // written. The picture box lets go of the image while the worker reads it.
+                PicBox.Image = null;
                 bworker2.RunWorkerAsync();
             }
         }
@@ -245,13 +265,19 @@ namespace SatShtConverter
 
         private void bworker2_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            //notify writing completion.
-            MessageBox.Show("Done writing .sat file");
+            PicBox.Image = test;
+            //notify writing completion, or why it failed.
+            if (e.Error != null)
+                MessageBox.Show("Writing the sat file failed: " + e.Error.Message);
+            else
+                MessageBox.Show("Done writing .sat file");
         }
 
         private void writebitmap_Click(object sender, EventArgs e)
         {
             // this could be dangerous with 50k*50k maps.
+            if (bworker.IsBusy || bworker2.IsBusy)
+                return;
             if (bmpsfd.ShowDialog() == DialogResult.OK)
             {
                 // Saves whatever image is in test, whether it came from a sat file or a loaded

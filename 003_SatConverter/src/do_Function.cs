@@ -223,44 +223,45 @@ namespace SatConverter
                 {
                     // Layout: header, 16 name lines, blank, header, 16 colour lines, then footer
                     // lines. The parser only reads the sixteen lines after each header, so the
-                    // footer is never taken as an entry.
+                    // footer is never taken as an entry. ConfigData gets the values right of the
+                    // '=', as a parsed read gives them.
                     string[] content = new string[41];
 
                     content[0] = "[ATTRIBUTES]";
-                    content[1] = ConfigData.attr1_name = "attr1 = Walkable";
-                    content[2] = ConfigData.attr2_name = "attr2 = Peace";
-                    content[3] = ConfigData.attr3_name = "attr3 = ProducePublic";
-                    content[4] = ConfigData.attr4_name = "attr4 = ProducePrivate";
-                    content[5] = ConfigData.attr5_name = "attr5 = StairsUP";
-                    content[6] = ConfigData.attr6_name = "attr6 = StairsDOWN";
-                    content[7] = ConfigData.attr7_name = "attr7 = WAR";
-                    content[8] = ConfigData.attr8_name = "attr8 = FreePK";
-                    content[9] = ConfigData.attr9_name = "attr9 = flag8";
-                    content[10] = ConfigData.attr10_name = "attr10 = flag9";
-                    content[11] = ConfigData.attr11_name = "attr11 = flag10";
-                    content[12] = ConfigData.attr12_name = "attr12 = flag11";
-                    content[13] = ConfigData.attr13_name = "attr13 = flag12";
-                    content[14] = ConfigData.attr14_name = "attr14 = flag13";
-                    content[15] = ConfigData.attr15_name = "attr15 = flag14";
-                    content[16] = ConfigData.attr16_name = "attr16 = Unwalkable";
+                    content[1] = "attr1 = " + (ConfigData.attr1_name = "Walkable");
+                    content[2] = "attr2 = " + (ConfigData.attr2_name = "Peace");
+                    content[3] = "attr3 = " + (ConfigData.attr3_name = "ProducePublic");
+                    content[4] = "attr4 = " + (ConfigData.attr4_name = "ProducePrivate");
+                    content[5] = "attr5 = " + (ConfigData.attr5_name = "StairsUP");
+                    content[6] = "attr6 = " + (ConfigData.attr6_name = "StairsDOWN");
+                    content[7] = "attr7 = " + (ConfigData.attr7_name = "WAR");
+                    content[8] = "attr8 = " + (ConfigData.attr8_name = "FreePK");
+                    content[9] = "attr9 = " + (ConfigData.attr9_name = "flag8");
+                    content[10] = "attr10 = " + (ConfigData.attr10_name = "flag9");
+                    content[11] = "attr11 = " + (ConfigData.attr11_name = "flag10");
+                    content[12] = "attr12 = " + (ConfigData.attr12_name = "flag11");
+                    content[13] = "attr13 = " + (ConfigData.attr13_name = "flag12");
+                    content[14] = "attr14 = " + (ConfigData.attr14_name = "flag13");
+                    content[15] = "attr15 = " + (ConfigData.attr15_name = "flag14");
+                    content[16] = "attr16 = " + (ConfigData.attr16_name = "Unwalkable");
                     content[17] = "";
                     content[18] = "[COLORS]";
-                    content[19] = ConfigData.attr1_color = "attr1 = Color [A=255, R=255, G=255, B=255]";
-                    content[20] = ConfigData.attr2_color = "attr2 = Color [A=255, R=124, G=252, B=0]";
-                    content[21] = ConfigData.attr3_color = "attr3 = Color [A=255, R=102, G=205, B=170]";
-                    content[22] = ConfigData.attr4_color = "attr4 = Color [A=255, R=100, G=149, B=237]";
-                    content[23] = ConfigData.attr5_color = "attr5 = Color [A=255, R=0, G=191, B=255]";
-                    content[24] = ConfigData.attr6_color = "attr6 = Color [A=255, R=128, G=0, B=128]";
-                    content[25] = ConfigData.attr7_color = "attr7 = Color [A=255, R=255, G=127, B=80]";
-                    content[26] = ConfigData.attr8_color = "attr8 = Color [A=255, R=255, G=0, B=0]";
-                    content[27] = ConfigData.attr9_color = "attr9 = Color [A=255, R=255, G=255, B=255]";
-                    content[28] = ConfigData.attr10_color = "attr10 = Color [A=255, R=255, G=255, B=255]";
-                    content[29] = ConfigData.attr11_color = "attr11 = Color [A=255, R=255, G=255, B=255]";
-                    content[30] = ConfigData.attr12_color = "attr12 = Color [A=255, R=255, G=255, B=255]";
-                    content[31] = ConfigData.attr13_color = "attr13 = Color [A=255, R=255, G=255, B=255]";
-                    content[32] = ConfigData.attr14_color = "attr14 = Color [A=255, R=255, G=255, B=255]";
-                    content[33] = ConfigData.attr15_color = "attr15 = Color [A=255, R=255, G=255, B=255]";
-                    content[34] = ConfigData.attr16_color = "attr16 = Color [A=255, R=0, G=0, B=0]";
+                    content[19] = "attr1 = " + (ConfigData.attr1_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[20] = "attr2 = " + (ConfigData.attr2_color = "Color [A=255, R=124, G=252, B=0]");
+                    content[21] = "attr3 = " + (ConfigData.attr3_color = "Color [A=255, R=102, G=205, B=170]");
+                    content[22] = "attr4 = " + (ConfigData.attr4_color = "Color [A=255, R=100, G=149, B=237]");
+                    content[23] = "attr5 = " + (ConfigData.attr5_color = "Color [A=255, R=0, G=191, B=255]");
+                    content[24] = "attr6 = " + (ConfigData.attr6_color = "Color [A=255, R=128, G=0, B=128]");
+                    content[25] = "attr7 = " + (ConfigData.attr7_color = "Color [A=255, R=255, G=127, B=80]");
+                    content[26] = "attr8 = " + (ConfigData.attr8_color = "Color [A=255, R=255, G=0, B=0]");
+                    content[27] = "attr9 = " + (ConfigData.attr9_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[28] = "attr10 = " + (ConfigData.attr10_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[29] = "attr11 = " + (ConfigData.attr11_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[30] = "attr12 = " + (ConfigData.attr12_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[31] = "attr13 = " + (ConfigData.attr13_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[32] = "attr14 = " + (ConfigData.attr14_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[33] = "attr15 = " + (ConfigData.attr15_color = "Color [A=255, R=255, G=255, B=255]");
+                    content[34] = "attr16 = " + (ConfigData.attr16_color = "Color [A=255, R=0, G=0, B=0]");
                     content[35] = "";
                     content[36] = "";
                     content[37] = "*************************************************************************";

@@ -12,16 +12,17 @@ namespace SET_Shty_editing_tool_
             {
                 using (BinaryReader TestMap = new BinaryReader(File.Open(Filename, FileMode.Open)))
                 {
-                    Form1.Jarray = new ushort[Y][];
-                    // The outer loop refills the whole grid while bytes remain, so a file larger
-                    // than X*Y values leaves only the last full pass; a short file throws at end
-                    // of stream and the catch drops it silently.
+                    // The file must hold X*Y values, so the outer loop makes one pass. The grid is
+                    // read aside and replaces Jarray only when it is whole.
+                    if (TestMap.BaseStream.Length != 2L * X * Y)
+                        throw new InvalidDataException("The file does not hold " + X + " by " + Y + " heights.");
+                    ushort[][] Map = new ushort[Y][];
                     while (TestMap.BaseStream.Position < TestMap.BaseStream.Length)
                     {
                     //START
                         for (int Value2 = 0; Value2 < Y; Value2++) //from the (0,0) block in the map we start reading... 
                         {
-                            Form1.Jarray[Value2] = new ushort[X];
+                            Map[Value2] = new ushort[X];
                             for (int Value1 = 0; Value1 < X; Value1++)
                             {
                                 ushort Reading = TestMap.ReadUInt16();
@@ -31,20 +32,23 @@ namespace SET_Shty_editing_tool_
                                 // bytes 01 F4 give 500.
                                 Array.Reverse(ReadBytes);
                                 Reading = BitConverter.ToUInt16(ReadBytes, 0);
-                                Form1.Jarray[Value2][Value1] = Reading;
+                                Map[Value2][Value1] = Reading;
                                 
                             }
                         }
                     //END
                     }
+                    Form1.Jarray = Map;
                 }
                 //Prepare global variables
                 Form1.MapX = X;
                 Form1.MapY = Y;
                 MessageBox.Show("Process Complete");
             }
-            catch
-            { }
+            catch (Exception Exc)
+            {
+                MessageBox.Show(Exc.Message);
+            }
         }
         public static void Newfile(string BaseHeight, int X, int Y)
         {
@@ -53,28 +57,36 @@ namespace SET_Shty_editing_tool_
                 // Metres to centimetres: "12.5" gives 1250; Convert.ToUInt16 rounds fractional
                 // centimetres and throws on negative values.
                 decimal RealBaseHeight=Convert.ToDecimal(BaseHeight)*100;
-                // Above 65535 no grid is built, yet MapX and MapY are still set below, so they can
-                // disagree with Jarray.
+                // Above 65535 no grid is built, and the old map and its size stay.
                 if (RealBaseHeight <= 65535)
                 {
                     ushort BaseHeightushort = Convert.ToUInt16(RealBaseHeight);
-                    Form1.Jarray = new ushort[Y][];
+                    // Built aside, so a size that fails leaves the old map whole.
+                    ushort[][] Map = new ushort[Y][];
                     for (int Value2 = 0; Value2 < Y; Value2++)
                     {
-                        Form1.Jarray[Value2] = new ushort[X];
+                        Map[Value2] = new ushort[X];
                         for (int Value1 = 0; Value1 < X; Value1++)
                         {
-                            Form1.Jarray[Value2][Value1] = BaseHeightushort;
+                            Map[Value2][Value1] = BaseHeightushort;
 
                         }
                     }
+                    Form1.Jarray = Map;
+                }
+                else
+                {
+                    MessageBox.Show("The base height can be at most 655.35 m.");
+                    return;
                 }
                 Form1.MapX = X;
                 Form1.MapY = Y;
                 MessageBox.Show("Process Compleete");
             }
-            catch
-            { }
+            catch (Exception Exc)
+            {
+                MessageBox.Show(Exc.Message);
+            }
 
         }
         public static void SaveFile(string Filename)

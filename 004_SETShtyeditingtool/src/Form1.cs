@@ -16,19 +16,35 @@ namespace SET_Shty_editing_tool_
         public static int MapX;
         public static int MapY;
 
+        // The X and Y boxes; false, with a message, when either is not a number
+        private bool ReadSize(out int X, out int Y)
+        {
+            bool read = int.TryParse(t_x.Text, out X) & int.TryParse(t_y.Text, out Y);
+            if (!read)
+            {
+                MessageBox.Show("X and Y must be numbers.");
+            }
+            return read;
+        }
+
         // Open a sht file of X by Y cells
         private void opensht_Click(object sender, EventArgs e)
         {
-            if (SHTFD.ShowDialog() == DialogResult.OK)
+            int X, Y;
+            if (ReadSize(out X, out Y) && SHTFD.ShowDialog() == DialogResult.OK)
             {
-                Filework.LoadFromFile(SHTFD.FileName, Convert.ToInt32(t_x.Text), Convert.ToInt32(t_y.Text));
+                Filework.LoadFromFile(SHTFD.FileName, X, Y);
             }
         }
 
         // New map at the base height in metres
         private void newmap_Click(object sender, EventArgs e)
         {
-            Filework.Newfile(t_baseheight.Text, Convert.ToInt32(t_x.Text), Convert.ToInt32(t_y.Text));
+            int X, Y;
+            if (ReadSize(out X, out Y))
+            {
+                Filework.Newfile(t_baseheight.Text, X, Y);
+            }
         }
 
         // Save the map in Jarray
