@@ -139,7 +139,7 @@ namespace SatShtConverter
         private void process_Click(object sender, EventArgs e)
         {
             // Nothing starts while a worker still uses the image.
-            if (bworker.IsBusy || bworker2.IsBusy)
+            if (Busy)
                 return;
             // Text that is not a number is refused before the worker starts, and W and H stay.
             int width, height;
@@ -177,10 +177,15 @@ namespace SatShtConverter
         /// </summary>
         int W;
         int H;
+        // True while either worker still uses the image; the buttons wait for it.
+        bool Busy
+        {
+            get { return bworker.IsBusy || bworker2.IsBusy; }
+        }
 
         private void openbitmap_Click(object sender, EventArgs e)
         {
-            if (bworker.IsBusy || bworker2.IsBusy)
+            if (Busy)
                 return;
             if (bmpfd.ShowDialog() == DialogResult.OK)
             {
@@ -201,7 +206,7 @@ namespace SatShtConverter
 
         private void writesat_Click(object sender, EventArgs e)
         {
-            if (bworker.IsBusy || bworker2.IsBusy)
+            if (Busy)
                 return;
             // basic file destination dialog
             if (Satsfd.ShowDialog() == DialogResult.OK)
@@ -276,7 +281,7 @@ namespace SatShtConverter
         private void writebitmap_Click(object sender, EventArgs e)
         {
             // this could be dangerous with 50k*50k maps.
-            if (bworker.IsBusy || bworker2.IsBusy)
+            if (Busy)
                 return;
             if (bmpsfd.ShowDialog() == DialogResult.OK)
             {
