@@ -60,7 +60,7 @@ namespace SatShtConverter
             this.opensat.TabIndex = 0;
             this.opensat.Text = "Open SAT";
             this.opensat.UseVisualStyleBackColor = true;
-            this.opensat.Click += new System.EventHandler(this.button1_Click);
+            this.opensat.Click += new System.EventHandler(this.opensat_Click);
             // 
             // PicBox
             // 

@@ -18,10 +18,10 @@ namespace SatShtConverter
         /// Holds the current image, whether decoded from a sat file or loaded from disk; both
         /// workers and the save button use it.
         /// </summary>
-        public Bitmap test;
+        public Bitmap image;
 
         // Open A sat File
-        private void button1_Click(object sender, EventArgs e)
+        private void opensat_Click(object sender, EventArgs e)
         {
             // checking the openfile dialog result
             if (SATFD.ShowDialog() == DialogResult.OK)
@@ -58,7 +58,7 @@ namespace SatShtConverter
         private void t_width_TextChanged(object sender, EventArgs e)
         {
             // Red only marks empty, zero or negative input. It does not stop Process from running.
-            if (t_width.Text == "" || t_width.Text == "0" || t_width.Text.ToString().Contains("-"))
+            if (t_width.Text == "" || t_width.Text == "0" || t_width.Text.Contains("-"))
             {
                 t_width.BackColor = System.Drawing.Color.Red;
             }
@@ -70,7 +70,7 @@ namespace SatShtConverter
         // Height
         private void t_height_TextChanged(object sender, EventArgs e)
         {
-            if (t_height.Text == "" || t_height.Text == "0" || t_height.Text.ToString().Contains("-"))
+            if (t_height.Text == "" || t_height.Text == "0" || t_height.Text.Contains("-"))
             {
                 t_height.BackColor = System.Drawing.Color.Red;
             }
@@ -91,7 +91,7 @@ namespace SatShtConverter
             if (W > 0 && H > 0)
             {
                 // resizing the image to the width and height in the text boxes
-                test = new Bitmap(W, H);
+                image = new Bitmap(W, H);
                 // Open the sat file for reading
                 BinaryReader Brdr = new BinaryReader(File.Open(Satfile, FileMode.Open));
                 // Read the whole file at once.
@@ -123,7 +123,7 @@ namespace SatShtConverter
 
                         // The worker draws into its own bitmap, and the picture box gets it only
                         // on completion.
-                        test.SetPixel(w, h, pixelc);
+                        image.SetPixel(w, h, pixelc);
                         // More progress bar code..
                         bworker.ReportProgress(Convert.ToInt32(Math.Round(((100F / total) * tcounter), 0)));
                         // increment the counter
@@ -168,8 +168,8 @@ namespace SatShtConverter
             // A read that failed shows what was drawn, and why it stopped.
             if (e.Error != null)
                 MessageBox.Show("Reading the sat file failed: " + e.Error.Message);
-            PicBox.Image = test;
-            writebitmap.Enabled = test != null;
+            PicBox.Image = image;
+            writebitmap.Enabled = image != null;
         }
         /// <summary>
         /// Shared by the UI and the workers. They are set before each RunWorkerAsync and read
@@ -191,15 +191,15 @@ namespace SatShtConverter
             {
                 // open a bitmap, as a copy so the file is not kept open
                 using (Bitmap opened = new Bitmap(bmpfd.FileName))
-                    test = new Bitmap(opened);
+                    image = new Bitmap(opened);
                 // disable the bworker button
                 process.Enabled = false;
-                t_width.Text = test.Width.ToString();
-                t_height.Text = test.Height.ToString();
+                t_width.Text = image.Width.ToString();
+                t_height.Text = image.Height.ToString();
                 // Keeps the size in step with the loaded bitmap, so Write SAT covers every pixel.
-                W = test.Width;
-                H = test.Height;
-                PicBox.Image = test;
+                W = image.Width;
+                H = image.Height;
+                PicBox.Image = image;
                 writebitmap.Enabled = true;
             }
         }
@@ -228,7 +228,7 @@ namespace SatShtConverter
             // 99.5, which rounds to 100.
             int tcounter = 0;
             // Create a file for writing
-            BinaryWriter Brdr = new BinaryWriter(File.Create(Satfile));
+            BinaryWriter Bwrtr = new BinaryWriter(File.Create(Satfile));
             // Same row-major order as the reader, so a written file reads back with the same
             // layout.
             for (int h = 0; h <= H - 1; h++)
@@ -236,7 +236,7 @@ namespace SatShtConverter
                 for (int w = 0; w <= W - 1; w++)
                 {
                     // get pixel color
-                    Color pixelc = test.GetPixel(w, h);
+                    Color pixelc = image.GetPixel(w, h);
                     // This mapping is the inverse of the one in bworker_DoWork. Any other colour
                     // keeps only its red channel, e.g. (120, 50, 50) becomes 120, so green and
                     // blue are lost.
@@ -253,14 +253,14 @@ namespace SatShtConverter
                     else // writing pure color.
                         tbyt = pixelc.R;
                     // write 1 byte per pixel. This works for my sat files. can't guarentee it works everywhere.
-                    Brdr.Write(tbyt);
+                    Bwrtr.Write(tbyt);
                     // Reported once per pixel, which matches the reader's progress scale.
                     bworker2.ReportProgress(Convert.ToInt32(Math.Round(((100F / total) * tcounter), 0)));
                     tcounter++;
                 }
             }
             // flush bytes at end.
-            Brdr.Close();
+            Bwrtr.Close();
         }
 
         private void bworker2_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -270,7 +270,7 @@ namespace SatShtConverter
 
         private void bworker2_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            PicBox.Image = test;
+            PicBox.Image = image;
             //notify writing completion, or why it failed.
             if (e.Error != null)
                 MessageBox.Show("Writing the sat file failed: " + e.Error.Message);
@@ -285,9 +285,8 @@ namespace SatShtConverter
                 return;
             if (bmpsfd.ShowDialog() == DialogResult.OK)
             {
-                // Saves whatever image is in test, whether it came from a sat file or a loaded
-                // bitmap.
-                test.Save(bmpsfd.FileName);
+                // Saves the image, whether it came from a sat file or a loaded bitmap.
+                image.Save(bmpsfd.FileName);
                 MessageBox.Show("Saved bitmap");
             }
         }

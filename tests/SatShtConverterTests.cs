@@ -145,7 +145,7 @@ namespace MapTools.Tests
                 Assert.Equal("2", Ui.Find<TextBox>(form, "t_width").Text);
                 Assert.Equal("1", Ui.Find<TextBox>(form, "t_height").Text);
                 Assert.False(Ui.Find<Button>(form, "process").Enabled);
-                Assert.Same(form.test, Ui.Find<PictureBox>(form, "PicBox").Image);
+                Assert.Same(form.image, Ui.Find<PictureBox>(form, "PicBox").Image);
 
                 // Any other colour keeps its red channel.
                 string sat = Path.Combine(dir, "out.sat");
