@@ -12,7 +12,7 @@ namespace SimpleShtBuilder
         {
             int w = 0;
             int h = 0;
-            short loc = 0;
+            short posH = 0;
             string filename = "";
 
             Console.Write("Width : ");
@@ -22,15 +22,15 @@ namespace SimpleShtBuilder
             h = Convert.ToInt32(Console.ReadLine());
 
             Console.Write("Global Pos_H : ");
-            loc = Convert.ToInt16(Console.ReadLine());
+            posH = Convert.ToInt16(Console.ReadLine());
 
             Console.Write("Filename (without extension) : ");
             filename = Console.ReadLine();
 
-            // loc * 100 is an int, so GetBytes returns four little-endian bytes. Only the low 16
+            // posH * 100 is an int, so GetBytes returns four little-endian bytes. Only the low 16
             // bits are kept, so results outside the 16-bit range wrap. For example, 5 gives 500 =
             // 0x01F4.
-            byte[] bytePosH = BitConverter.GetBytes(loc * 100);
+            byte[] bytePosH = BitConverter.GetBytes(posH * 100);
             List<byte> shtTemp = new List<byte>();
 
             // If w*h is zero or negative, the loop never runs and the file is empty.
@@ -50,7 +50,7 @@ namespace SimpleShtBuilder
             List<byte> satTemp = new List<byte>();
             for (int i = 0; i < w*h; i++)
             {
-                satTemp.Add((byte)0);
+                satTemp.Add(0);
             }
 
             using (BinaryWriter writer = new BinaryWriter(File.Create(filename + ".sat")))
