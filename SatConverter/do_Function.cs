@@ -128,7 +128,7 @@ namespace SatConverter
                                 bool foundSplit = false;
                                 // Index of the current token, so the five-token colour can be cut
                                 // out starting there.
-                                int convert = 0;
+                                int tokenIndex = 0;
 
                                 foreach (string _string in _Line)
                                 {
@@ -144,12 +144,12 @@ namespace SatConverter
                                         // splits into seven tokens, the value starts at index 2,
                                         // and the slot gets "Color [A=255, R=255, G=255, B=255]".
                                         // Fewer than five tokens throws and ends in the catch.
-                                        tempColors[r] = (_Line[convert]) + " " + (_Line[convert + 1]) + " " + (_Line[convert + 2]) + " " + (_Line[convert + 3]) + " " + (_Line[convert + 4]);
+                                        tempColors[r] = (_Line[tokenIndex]) + " " + (_Line[tokenIndex + 1]) + " " + (_Line[tokenIndex + 2]) + " " + (_Line[tokenIndex + 3]) + " " + (_Line[tokenIndex + 4]);
                                         r += 1;
                                         break;
                                     }
 
-                                    convert += 1;
+                                    tokenIndex += 1;
                                 }
 
                                 linenum++;
