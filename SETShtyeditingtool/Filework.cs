@@ -10,29 +10,29 @@ namespace SET_Shty_editing_tool_
         {
             try
             {
-                using (BinaryReader TestMap = new BinaryReader(File.Open(Filename, FileMode.Open)))
+                using (BinaryReader ShtReader = new BinaryReader(File.Open(Filename, FileMode.Open)))
                 {
                     // The file must hold X*Y values, so the outer loop makes one pass. The grid is
                     // read aside and replaces Jarray only when it is whole.
-                    if (TestMap.BaseStream.Length != 2L * X * Y)
+                    if (ShtReader.BaseStream.Length != 2L * X * Y)
                         throw new InvalidDataException("The file does not hold " + X + " by " + Y + " heights.");
                     ushort[][] Map = new ushort[Y][];
-                    while (TestMap.BaseStream.Position < TestMap.BaseStream.Length)
+                    while (ShtReader.BaseStream.Position < ShtReader.BaseStream.Length)
                     {
                     //START
-                        for (int Value2 = 0; Value2 < Y; Value2++) //from the (0,0) block in the map we start reading... 
+                        for (int Row = 0; Row < Y; Row++) //from the (0,0) block in the map we start reading... 
                         {
-                            Map[Value2] = new ushort[X];
-                            for (int Value1 = 0; Value1 < X; Value1++)
+                            Map[Row] = new ushort[X];
+                            for (int Column = 0; Column < X; Column++)
                             {
-                                ushort Reading = TestMap.ReadUInt16();
+                                ushort Reading = ShtReader.ReadUInt16();
                                 Byte[] ReadBytes = BitConverter.GetBytes(Reading);
                                 // BinaryReader reads little-endian, so swapping the two bytes
                                 // turns the file's big-endian value into the host value; e.g.
                                 // bytes 01 F4 give 500.
                                 Array.Reverse(ReadBytes);
                                 Reading = BitConverter.ToUInt16(ReadBytes, 0);
-                                Map[Value2][Value1] = Reading;
+                                Map[Row][Column] = Reading;
                                 
                             }
                         }
@@ -58,17 +58,17 @@ namespace SET_Shty_editing_tool_
                 // centimetres and throws on negative values.
                 decimal RealBaseHeight=Convert.ToDecimal(BaseHeight)*100;
                 // Above 65535 no grid is built, and the old map and its size stay.
-                if (RealBaseHeight <= 65535)
+                if (RealBaseHeight <= ushort.MaxValue)
                 {
                     ushort BaseHeightushort = Convert.ToUInt16(RealBaseHeight);
                     // Built aside, so a size that fails leaves the old map whole.
                     ushort[][] Map = new ushort[Y][];
-                    for (int Value2 = 0; Value2 < Y; Value2++)
+                    for (int Row = 0; Row < Y; Row++)
                     {
-                        Map[Value2] = new ushort[X];
-                        for (int Value1 = 0; Value1 < X; Value1++)
+                        Map[Row] = new ushort[X];
+                        for (int Column = 0; Column < X; Column++)
                         {
-                            Map[Value2][Value1] = BaseHeightushort;
+                            Map[Row][Column] = BaseHeightushort;
 
                         }
                     }
@@ -97,19 +97,19 @@ namespace SET_Shty_editing_tool_
                 // rows of MapX values.
                 int Y = Form1.MapY;
                 int X = Form1.MapX;
-                using (BinaryWriter SaveFile = new BinaryWriter(File.Create(Filename)))
+                using (BinaryWriter ShtWriter = new BinaryWriter(File.Create(Filename)))
                 {
-                    for (int Value2 = 0; Value2 < Y; Value2++)
+                    for (int Row = 0; Row < Y; Row++)
                     {
-                        for (int Value1 = 0; Value1 < X; Value1++)
+                        for (int Column = 0; Column < X; Column++)
                         {
-                            ushort Writing = Form1.Jarray[Value2][Value1];
+                            ushort Writing = Form1.Jarray[Row][Column];
                             Byte[] WriteBytes = BitConverter.GetBytes(Writing);
                             // Swapped before writing because BinaryWriter emits little-endian;
                             // this keeps files big-endian and symmetric with loading.
                             Array.Reverse(WriteBytes);
                             Writing = BitConverter.ToUInt16(WriteBytes, 0);
-                            SaveFile.Write(Writing);
+                            ShtWriter.Write(Writing);
                         }
                     }
                 }
